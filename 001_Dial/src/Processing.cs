@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace Dial
+namespace Dial.WindowsProcessing
 {
     public static class Processing
     {

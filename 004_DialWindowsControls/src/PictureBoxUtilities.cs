@@ -10,7 +10,7 @@ namespace Dial.Windows.Controls
         {
             // The image is scaled to the box's current size, so resizing the box later does not
             // rescale it.
-            pictureBox.Image = Graphics.Imaging.ScaleImage(image, pictureBox.Width, pictureBox.Height);
+            pictureBox.Image = Graphics.Imaging.Imaging.ScaleImage(image, pictureBox.Width, pictureBox.Height);
         }
     }
 }
