@@ -142,8 +142,6 @@ namespace OfflineCatalogue
             // SelectedItem is left as it was; only a user selection updates it.
             ComboBoxItem current = SelectedItem;
             List<ComboBoxItem> items = new List<ComboBoxItem>();
-            // Added before the rows, so an empty row set still yields this one entry.
-            items.Add(new ComboBoxItem("", "*"));
             foreach (DataRow r in rows)
             {
                 string value = Convert.ToString(r[m_FieldName]);
@@ -157,7 +155,10 @@ namespace OfflineCatalogue
                 }
             }
 
+            // "*" is not numeric, so it is put first after sorting the values; an empty row set
+            // still yields this one entry.
             items.Sort();
+            items.Insert(0, new ComboBoxItem("", "*"));
 
             // Set before DataSource so the binding uses these members from the start.
             comboBoxCriterion.ValueMember = "ValueMember";

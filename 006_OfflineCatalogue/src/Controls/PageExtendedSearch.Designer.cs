@@ -36,7 +36,7 @@ namespace OfflineCatalogue.Controls
             this.labelVersion = new System.Windows.Forms.Label();
             this.labelSendToRalneren = new System.Windows.Forms.Label();
             this.labelProductLink = new System.Windows.Forms.Label();
-            this.searchContainer = new OfflineCatalogue.SearchContainer();
+            this.searchContainer = new OfflineCatalogue.Controls.SearchContainer();
             this.labelResetSearch = new System.Windows.Forms.Label();
             this.labelDataSheet = new System.Windows.Forms.Label();
             this.labelMountingInformation = new System.Windows.Forms.Label();

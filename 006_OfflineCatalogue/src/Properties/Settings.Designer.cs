@@ -12,5 +12,43 @@ namespace OfflineCatalogue.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// The folder of the catalogue's database and files, relative to the program's folder or absolute.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data")]
+        public string DataDirectory {
+            get {
+                return ((string)(this["DataDirectory"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Catalogue.db")]
+        public string DatabaseFile {
+            get {
+                return ((string)(this["DatabaseFile"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string DatabasePassword {
+            get {
+                return ((string)(this["DatabasePassword"]));
+            }
+        }
+        
+        /// <summary>
+        /// The LCID of the catalogue's language in the database (LangID).
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1033")]
+        public int LanguageId {
+            get {
+                return ((int)(this["LanguageId"]));
+            }
+        }
     }
 }
