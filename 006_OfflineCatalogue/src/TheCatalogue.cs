@@ -125,11 +125,19 @@ namespace OfflineCatalogue
         }
 
         /// <summary>
-        /// Opens a link or a file with the program the system has for it.
+        /// Opens a link or a file with the program the system has for it. Mono cannot hand a
+        /// document or an address to the desktop itself, so on Unix xdg-open is started with it.
         /// </summary>
         public static void ExecuteLink(string link)
         {
-            Processing.StartProcess(link, ProcessWindowStyle.Normal);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Processing.StartProcess("xdg-open", ProcessWindowStyle.Normal, "\"" + link + "\"", false);
+            }
+            else
+            {
+                Processing.StartProcess(link, ProcessWindowStyle.Normal);
+            }
         }
 
         /// <summary>
