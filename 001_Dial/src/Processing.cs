@@ -69,9 +69,10 @@ namespace Dial.WindowsProcessing
             {
                 if (exitImmediately)
                 {
-                    // Exit only asks the message loops to close, so execution falls through and
-                    // returns false, the same as when no other copy runs.
+                    // Exit only asks the message loops to close and does nothing before one runs,
+                    // so true tells a caller that has not started its loop yet to stop.
                     Application.Exit();
+                    return true;
                 }
                 else
                 {
