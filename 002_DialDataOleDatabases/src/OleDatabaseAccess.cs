@@ -99,9 +99,12 @@ namespace Dial.Data.OleDatabases
                     m_OleDbConnection.Reference, sqlQuery, parameters);
             }
 
-            DataTable dataStorage = (DataTable)oleDatabaseCommand.Execute();
-            // Dispose is skipped if Execute throws, leaving the OleDbCommand to the finalizer.
-            oleDatabaseCommand.Dispose();
+            DataTable dataStorage;
+            // Disposed also when Execute throws, so the OleDbCommand is not left to the finalizer.
+            using (oleDatabaseCommand)
+            {
+                dataStorage = (DataTable)oleDatabaseCommand.Execute();
+            }
 
             return dataStorage;
         }
@@ -129,8 +132,11 @@ namespace Dial.Data.OleDatabases
 
             // For insert, update and delete Execute boxes the affected row count, which this cast
             // unwraps.
-            int effectedRecords = (int)oleDatabaseCommand.Execute();
-            oleDatabaseCommand.Dispose();
+            int effectedRecords;
+            using (oleDatabaseCommand)
+            {
+                effectedRecords = (int)oleDatabaseCommand.Execute();
+            }
 
             return effectedRecords;
         }
@@ -158,8 +164,11 @@ namespace Dial.Data.OleDatabases
                     m_OleDbConnection.Reference, sqlQuery, parameters);
             }
 
-            DataTable dataStorage = (DataTable)oleDatabaseCommand.Execute();
-            oleDatabaseCommand.Dispose();
+            DataTable dataStorage;
+            using (oleDatabaseCommand)
+            {
+                dataStorage = (DataTable)oleDatabaseCommand.Execute();
+            }
 
             if (dataStorage.Rows.Count > 0 && dataStorage.Rows[0].ItemArray.Length > 0)
             {
