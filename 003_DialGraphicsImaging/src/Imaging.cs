@@ -63,9 +63,10 @@ namespace Dial.Graphics.Imaging
 			MemoryStream byteStream = new MemoryStream();
 			
 			// The image is copied to a new Bitmap, then encoded in the source's RawFormat, so the
-			// bytes use the format the image was loaded in.
+			// bytes use the format the image was loaded in. A bitmap made in memory has no encoder
+			// for its format and is encoded as PNG.
 			Drawing.Bitmap tempBitmap = new Drawing.Bitmap(image);
-			tempBitmap.Save(byteStream, image.RawFormat);
+			tempBitmap.Save(byteStream, image.RawFormat.Equals(ImageFormat.MemoryBmp) ? ImageFormat.Png : image.RawFormat);
 			
 			byteStream.Flush();
 			imageBytes = byteStream.ToArray();
@@ -241,6 +242,7 @@ namespace Dial.Graphics.Imaging
 			g.DrawImage(originImage, new Drawing.Rectangle(0, 0, originImage.Width, originImage.Height), 0, 0, originImage.Width, originImage.Height, Drawing.GraphicsUnit.Pixel, imageAttributes);
 			
 			g.Dispose();
+			imageAttributes.Dispose();
 			
 			return imgOut;
 		}
@@ -442,9 +444,9 @@ namespace Dial.Graphics.Imaging
 			float diameter = 0f;
 
 			// The text is rotated about textCenter. For 90 degrees the pivot is half the text
-			// height in from (x,y), and for 270 degrees it is half the width. For 180 degrees
-			// diameter stays 0, so the pivot is (x,y) itself and the text ends up extending left
-			// and up from that point. An unlisted rotation value leaves the angle at 0.
+			// height in from (x,y), and for 270 degrees it is half the width. For 180 degrees it
+			// is the middle of the text, so the text stays in its place upside down. An unlisted
+			// rotation value leaves the angle at 0.
 			switch (rotation) {
 				case TextRotation.Rotation90:
 					usedAngle = 90f;
@@ -454,8 +456,8 @@ namespace Dial.Graphics.Imaging
 					break;
 				case TextRotation.Rotation180:
 					usedAngle = 180f;
-					textCenter.X = textArea.X + diameter;
-					textCenter.Y = textArea.Y + diameter;
+					textCenter.X = textArea.X + textArea.Width / 2;
+					textCenter.Y = textArea.Y + textArea.Height / 2;
 					break;
 				case TextRotation.Rotation270:
 					usedAngle = 270f;
@@ -475,6 +477,8 @@ namespace Dial.Graphics.Imaging
 
 			g.Transform = origMatrix;
 			g.Dispose();
+			rotMatrix.Dispose();
+			origMatrix.Dispose();
 
 			return b;
 		}
@@ -642,16 +646,18 @@ namespace Dial.Graphics.Imaging
 		}
 		
 		/// <summary>
-		/// The image decoded here is only checked and then discarded.
+		/// The image decoded here is only checked and then disposed.
 		/// </summary>
 		public static bool IsUldCompliant(byte[] bytes)
 		{
-			return IsUldCompliant(ByteToImage(bytes));
+			using (Drawing.Image image = ByteToImage(bytes))
+				return IsUldCompliant(image);
 		}
 		
 		public static bool IsUldCompliant(string fileName)
 		{
-			return IsUldCompliant(FileToImage(fileName));
+			using (Drawing.Image image = FileToImage(fileName))
+				return IsUldCompliant(image);
 		}
 		
 		public static bool IsUldCompliant(Drawing.Image image)
@@ -670,7 +676,12 @@ namespace Dial.Graphics.Imaging
 
 		public static Drawing.Image CreateCompliantImage(string fileName)
 		{
-			return CreateCompliantImage(FileToImage(fileName));
+			// The loaded image is disposed where a new compliant one replaces it.
+			Drawing.Image image = FileToImage(fileName);
+			Drawing.Image compliantImage = CreateCompliantImage(image);
+			if (compliantImage != image)
+				image.Dispose();
+			return compliantImage;
 		}
 
 		public static Drawing.Image CreateCompliantImage(Drawing.Image image)

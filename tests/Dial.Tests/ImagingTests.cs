@@ -87,9 +87,10 @@ namespace Dial.Tests
             Bitmap straight = Filled(100, 100, Color.White);
             Bitmap turned = Imaging.CreateRotatedTextImage(Filled(100, 100, Color.White), "DIALDIAL", 10f, 10f, font, Brushes.Black, Imaging.TextRotation.Rotation90);
             Imaging.CreateRotatedTextImage(straight, "DIALDIAL", 10f, 10f, font, Brushes.Black, Imaging.TextRotation.Rotation180, SmoothingMode.None);
-            // Turned by 90 degrees the text runs down from its start, turned by 180 up and left.
+            // Turned by 90 degrees the text runs down from its start, turned by 180 it stays in
+            // its place upside down.
             Assert.True(Ink(turned.Clone(new Rectangle(0, 40, 100, 60), turned.PixelFormat)) > 0);
-            Assert.Equal(0, Ink(straight.Clone(new Rectangle(11, 11, 89, 89), straight.PixelFormat)));
+            Assert.True(Ink(straight.Clone(new Rectangle(11, 11, 89, 89), straight.PixelFormat)) > 0);
 
             // Decoded images carry the resolution that CombineImages hands on.
             Bitmap back = (Bitmap)Encoded(Filled(30, 30, Color.White), ImageFormat.Png);
