@@ -70,7 +70,15 @@ namespace Dial.Windows.Controls
         public ComboBox SelectionControl
         {
             get { return LanguageSelector; }
-            set { LanguageSelector = value; }
+            set
+            {
+                // The new box takes the shown box's place on the control and its selection handler.
+                LanguageSelector.SelectedIndexChanged -= new EventHandler(LanguageSelector_SelectedIndexChanged);
+                Controls.Remove(LanguageSelector);
+                LanguageSelector = value;
+                LanguageSelector.SelectedIndexChanged += new EventHandler(LanguageSelector_SelectedIndexChanged);
+                Controls.Add(LanguageSelector);
+            }
         }
 
         /// <summary>
