@@ -66,17 +66,20 @@ namespace Dial.Ralneren
                 {
                     try
                     {
-                        // True is returned after this call without checking IsRunning again.
-                        Processing.StartProcess("RalneRen.exe", processWindowStyle, errorHandling);
+                        // Processing always reports a failed start here, so that it is not taken
+                        // for a running RalneRen. After a start true is returned without checking
+                        // IsRunning again.
+                        Processing.StartProcess("RalneRen.exe", processWindowStyle, true);
                     }
-                    catch (Win32Exception e)
+                    catch (Exception)
                     {
-                        // The start failure is rethrown only when errorHandling is set.
+                        // The start failure is rethrown, as Processing raised it, only when
+                        // errorHandling is set.
                         if (errorHandling)
                         {
-                            // The new exception keeps the original as its inner exception.
-                            throw new Win32Exception(e.Message, e);
+                            throw;
                         }
+                        return false;
                     }
                 }
                 else

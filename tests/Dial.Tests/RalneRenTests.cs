@@ -52,8 +52,8 @@ namespace Dial.Tests
                 Environment.CurrentDirectory = previous;
             }
 
-            // A start that fails counts as running unless errors are to be reported.
-            Assert.True(RalneRenProgram.IsRunning(true, ProcessWindowStyle.Minimized));
+            // A start that fails is not running, and is reported where errors are to be.
+            Assert.False(RalneRenProgram.IsRunning(true, ProcessWindowStyle.Minimized));
             Assert.Throws<Exception>(() => RalneRenProgram.IsRunning(true, true));
         }
 
