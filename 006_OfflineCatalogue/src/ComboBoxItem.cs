@@ -39,12 +39,12 @@ namespace OfflineCatalogue
 
         /// <summary>
         /// Two items are equal only when both display and value text match; null or a
-        /// non-ComboBoxItem throws instead of returning false.
+        /// non-ComboBoxItem is not equal.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj == null)
-                throw new ArgumentNullException();
+                return false;
             if (obj is ComboBoxItem)
             {
                 ComboBoxItem item = (ComboBoxItem)obj;
@@ -54,16 +54,15 @@ namespace OfflineCatalogue
                     return false;
             }
             else
-                throw new ArgumentException();
+                return false;
         }
 
         /// <summary>
-        /// Uses the reference hash, so two equal items can hash differently; hash-based lookups
-        /// won't find equal copies.
+        /// Comes from the display and value text, as Equals does, so equal items hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (m_DisplayMember + m_ValueMember).GetHashCode();
         }
 
         public int CompareTo(object obj)

@@ -21,7 +21,9 @@ namespace OfflineCatalogue {
 				rc.Location = pt;
 			}
 			// Drawing goes through the parent's handle, so c.Parent must not be null.
-			ControlPaint.DrawBorder(System.Drawing.Graphics.FromHwnd(c.Parent.Handle), rc, TheCatalogue.CatalogueColors.Border, ButtonBorderStyle.Solid);
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(c.Parent.Handle)) {
+				ControlPaint.DrawBorder(g, rc, TheCatalogue.CatalogueColors.Border, ButtonBorderStyle.Solid);
+			}
 		}
 		/// <summary>
 		/// Sums the locations of the control and all its parents up to the top-level control.

@@ -105,9 +105,8 @@ namespace OfflineCatalogue {
 		}
 
 		public override int GetHashCode() {
-			// The hash comes from the base object, not from Id, so two products that are Equals
-			// may have different hashes.
-			return base.GetHashCode();
+			// The hash comes from Id, as Equals does, so equal products hash alike.
+			return Id.GetHashCode();
 		}
 		#endregion
 	}

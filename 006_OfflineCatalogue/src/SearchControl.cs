@@ -111,6 +111,8 @@ namespace OfflineCatalogue
             labelCriterion.Font = TheCatalogue.CatalogueFonts.Label;
 
             // Attached here, so index changes made before the control loads raise no ItemChanged.
+            // SetEntries may have attached it already, so it is detached first to be attached once.
+            comboBoxCriterion.SelectedIndexChanged -= new EventHandler(comboBoxCriterion_SelectedIndexChanged);
             comboBoxCriterion.SelectedIndexChanged += new EventHandler(comboBoxCriterion_SelectedIndexChanged);
         }
 

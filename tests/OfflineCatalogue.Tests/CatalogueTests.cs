@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -150,7 +151,10 @@ namespace OfflineCatalogue.Tests
                 Assert.Equal("Recessed downlight with one LED module, 1100 lm, white housing.", Find<TextBox>(Page(form), "textBoxDescription").Text);
                 Assert.True(IsActive(link) && IsActive(dataSheet) && IsActive(mounting) && IsActive(send));
 
+                // The pictures of the row left are let go.
+                Image left = product.Image;
                 grid.ActivateCell(2, 0);
+                Assert.Throws<ArgumentException>(() => left.Width);
                 Assert.True(IsActive(link) && IsActive(dataSheet) && IsActive(send));
                 Assert.False(IsActive(mounting));
 
@@ -221,19 +225,21 @@ namespace OfflineCatalogue.Tests
                 Func<string, string[]> entries = field => box(field).Items.Cast<ComboBoxItem>().Select(item => item.DisplayMember).ToArray();
                 Label noProducts = Find<Label>(form, "labelNoProductsFound");
 
-                string[] all = { "BL-80", "DL-100", "DL-200", "DL-200", "LN-1500", "LN-1500-2", "WL-30" };
+                // A product with two mounting types is found once.
+                string[] all = { "BL-80", "DL-100", "DL-200", "LN-1500", "LN-1500-2", "WL-30" };
                 Assert.Equal(all, Rows(found));
+                Assert.Single(new HashSet<HierarchyProduct> { new HierarchyProduct(2), new HierarchyProduct(2) });
                 Assert.Equal(new[] { "*", "1", "2", "3" }, entries("NrLamps"));
                 Assert.Equal(new[] { "*", "Aura", "Linea", "Terra" }, entries("Family"));
 
                 box("Family").SelectedIndex = 1;
-                Assert.Equal(new[] { "DL-100", "DL-200", "DL-200" }, Rows(found));
+                Assert.Equal(new[] { "DL-100", "DL-200" }, Rows(found));
                 Assert.Equal(new[] { "*", "1", "2" }, entries("NrLamps"));
                 Assert.Equal(new[] { "*", "LED" }, entries("LampName"));
                 Assert.Equal(new[] { "*", "Recessed", "Surface" }, entries("MountingType"));
 
                 box("NrLamps").SelectedIndex = 2;
-                Assert.Equal(new[] { "DL-200", "DL-200" }, Rows(found));
+                Assert.Equal(new[] { "DL-200" }, Rows(found));
                 Assert.Equal("Aura", ((ComboBoxItem)box("Family").SelectedItem).DisplayMember);
                 box("MountingType").SelectedIndex = 2;
                 Assert.Equal(new[] { "DL-200" }, Rows(found));

@@ -121,7 +121,9 @@ namespace OfflineCatalogue.Controls{
 
 
         private void Header_Paint(object sender, PaintEventArgs e) {
-            e.Graphics.DrawLine(new Pen(TheCatalogue.CatalogueColors.Border, 1), 0, this.Bottom - 1, this.Right, this.Bottom - 1);
+            using (Pen p = new Pen(TheCatalogue.CatalogueColors.Border, 1)) {
+                e.Graphics.DrawLine(p, 0, this.Bottom - 1, this.Right, this.Bottom - 1);
+            }
         }
 
         #endregion

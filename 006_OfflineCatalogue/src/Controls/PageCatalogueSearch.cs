@@ -324,7 +324,11 @@ namespace OfflineCatalogue.Controls
 
     private void textBoxQuicksearch_Enter(object sender, EventArgs e)
     {
-      textBoxQuicksearch.Text = "";
+      // Only the placeholder is cleared, so text the user typed is kept.
+      if (textBoxQuicksearch.Text == TheCatalogue.Translations.LabelQuickSearch)
+      {
+        textBoxQuicksearch.Text = "";
+      }
       textBoxQuicksearch.TextChanged += new System.EventHandler(textBoxQuicksearch_TextChanged);
     }
 
@@ -406,6 +410,11 @@ namespace OfflineCatalogue.Controls
         return;
       }
 
+      // The pictures shown so far are disposed once new ones replace them, which also lets go
+      // of their files.
+      System.Drawing.Image previousImage = pictureBoxProduct.Image;
+      System.Drawing.Image previousLdc = pictureBoxLdc.Image;
+
       // Bild Hierarchie
       System.Drawing.Image image = null;
       string fileName = "";
@@ -464,6 +473,14 @@ namespace OfflineCatalogue.Controls
       textBoxDescription.Text = m_CurrentHierarchyItem.Description;
 
       pictureBoxProduct.Image = image;
+      if (previousImage != null)
+      {
+        previousImage.Dispose();
+      }
+      if (previousLdc != null)
+      {
+        previousLdc.Dispose();
+      }
 
       ResetLabels();
     }

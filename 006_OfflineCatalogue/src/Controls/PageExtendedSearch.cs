@@ -168,7 +168,7 @@ namespace OfflineCatalogue.Controls
             textBoxDescription.BackColor = TheCatalogue.CatalogueColors.BackgroundMain;
             textBoxDescription.ForeColor = TheCatalogue.CatalogueColors.FontActive;
 
-            labelNoProductsFound.ForeColor = TheCatalogue.CatalogueColors.BackgroundHierarchy;
+            labelNoProductsFound.BackColor = TheCatalogue.CatalogueColors.BackgroundHierarchy;
             labelNoProductsFound.ForeColor = TheCatalogue.CatalogueColors.FontHierarchy;
 
             labelProductLink.Text = TheCatalogue.Translations.LabelProductLink;
@@ -312,6 +312,9 @@ namespace OfflineCatalogue.Controls
 
                 string path = TheCatalogue.CombinePaths(TheCatalogue.Directories.Ldc, m_CurrentProduct.LdcFileName);
                 string picturePath = TheCatalogue.CombinePaths(TheCatalogue.Directories.Picture, m_CurrentProduct.FileName);
+                // The pictures shown so far are disposed once new ones replace them.
+                Image previousLdc = pictureBoxLdc.Image;
+                Image previousPicture = pictureBoxProductPicture.Image;
 
                 if (System.IO.File.Exists(path))
                 {
@@ -325,12 +328,24 @@ namespace OfflineCatalogue.Controls
 
                 if (System.IO.File.Exists(picturePath))
                 {
-                    // Image.FromFile keeps the picture file open for as long as the image exists.
-                    PictureBoxUtilities.AssignPicture(pictureBoxProductPicture, Image.FromFile(picturePath));
+                    // Image.FromFile keeps the picture file open for as long as the image exists, so
+                    // it is disposed once the box holds its scaled copy.
+                    using (Image picture = Image.FromFile(picturePath))
+                    {
+                        PictureBoxUtilities.AssignPicture(pictureBoxProductPicture, picture);
+                    }
                 }
                 else
                 {
                     PictureBoxUtilities.AssignPicture(pictureBoxProductPicture, Catalogue.NoPicture);
+                }
+                if (previousLdc != null)
+                {
+                    previousLdc.Dispose();
+                }
+                if (previousPicture != null)
+                {
+                    previousPicture.Dispose();
                 }
 
                 textBoxDescription.Text = m_CurrentProduct.Description;

@@ -169,9 +169,10 @@ namespace OfflineCatalogue.Controls{
 
         protected override void OnPaint(PaintEventArgs e) {
             base.OnPaint(e);
-            Pen p = new Pen(TheCatalogue.CatalogueColors.Border, 1);
-            foreach (Control ctrl in this.Controls) {
-                e.Graphics.DrawLine(p, ctrl.Left, ctrl.Bottom, ctrl.Right, ctrl.Bottom);
+            using (Pen p = new Pen(TheCatalogue.CatalogueColors.Border, 1)) {
+                foreach (Control ctrl in this.Controls) {
+                    e.Graphics.DrawLine(p, ctrl.Left, ctrl.Bottom, ctrl.Right, ctrl.Bottom);
+                }
             }
         }
 

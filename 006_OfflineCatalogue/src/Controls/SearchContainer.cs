@@ -105,12 +105,12 @@ namespace OfflineCatalogue.Controls
                     if ((sc.SelectedItem != null) && (sc.FieldName != "") && (sc.SelectedItem.ValueMember != ""))
                     {
                         // Numeric fields compare unquoted for equality; text fields match by
-                        // prefix, with single quotes removed so the value cannot close the
+                        // prefix, with single quotes doubled so the value cannot close the
                         // literal.
                         if (sc.NumericDisplay)
                             where = where + (where == "" ? "" : " AND ") + sc.FieldName + " = " + sc.SelectedItem.ValueMember;
                         else
-                            where = where + (where == "" ? "" : " AND ") + sc.FieldName + " LIKE '" + sc.SelectedItem.ValueMember.Replace("'","") + "*'";
+                            where = where + (where == "" ? "" : " AND ") + sc.FieldName + " LIKE '" + sc.SelectedItem.ValueMember.Replace("'","''") + "*'";
                     }
                 }
             }
@@ -123,7 +123,11 @@ namespace OfflineCatalogue.Controls
                 string articleNo = Convert.ToString(r["ArticleNo"]);
                 string articleName = Convert.ToString(r["ArticleName"]);
                 HierarchyProduct hp = new HierarchyProduct(articleId, articleNo, articleName, null, "", "", "", "");
-                m_FoundProducts.Add(hp);
+                // The table has a row per mounting type and lamp, so a product is listed once.
+                if (!m_FoundProducts.Contains(hp))
+                {
+                    m_FoundProducts.Add(hp);
+                }
             }
             
 

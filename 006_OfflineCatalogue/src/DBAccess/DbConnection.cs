@@ -93,12 +93,18 @@ namespace OfflineCatalogue.DBAccess
             QueryWaitScreen ws = new QueryWaitScreen();
             if (showWaitScreen)
                 ws.Show();
-            // If the query throws, the screen is neither hidden nor disposed.
-            DataTable table = InternalExecuteQuery(query, cpc);
-            
-            ws.Hide();
-            ws.Dispose();
-            ws = null;
+            DataTable table;
+            // The screen is hidden and disposed also when the query throws.
+            try
+            {
+                table = InternalExecuteQuery(query, cpc);
+            }
+            finally
+            {
+                ws.Hide();
+                ws.Dispose();
+                ws = null;
+            }
 
             return table;
         }
