@@ -20,10 +20,10 @@ namespace LibraryExample
     {
         public static void Main()
         {
-            // 001: is another copy of this program running?
+            // Dial: is another copy of this program running?
             Console.WriteLine("Another copy running: " + Processing.IsProcessRunning());
 
-            // 002: a query with a parameter on a database file (here an empty one)
+            // Dial.Data.OleDatabases: a query with a parameter on a database file (here an empty one)
             string database = Path.GetTempFileName();
             OleDatabaseAccess access = new OleDatabaseAccess(database, "");
             access.OpenDBConnection();
@@ -33,16 +33,16 @@ namespace LibraryExample
             access.CloseDBConnection();
             File.Delete(database);
 
-            // 003: scale a picture
+            // Dial.Graphics.Imaging: scale a picture
             Console.WriteLine("Scaled picture: " + Imaging.ScaleImage(new Bitmap(400, 200), 100, 50).Size);
 
-            // 004: the position of a control inside its parents
+            // Dial.Windows.Controls: the position of a control inside its parents
             Panel panel = new Panel { Location = new Point(10, 20) };
             Button button = new Button { Location = new Point(3, 4) };
             panel.Controls.Add(button);
             Console.WriteLine("Button position: " + ControlUtilities.GetAbsolutePosition(button));
 
-            // 005: RalneRen's OLE colour and whether RalneRen runs
+            // Dial.Ralneren: RalneRen's OLE colour and whether RalneRen runs
             Console.WriteLine("OLE colour of orange: " + RalnerenUldHelper.GetOleColour(255, 128, 0));
             Console.WriteLine("RalneRen running: " + RalneRenProgram.IsRunning());
         }

@@ -34,7 +34,7 @@ namespace OfflineCatalogue.Tests
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Data, "Catalogue.db")))
             {
                 connection.Open();
-                foreach (string script in new[] { "006_OfflineCatalogue/Data/Schema.sql", "006_OfflineCatalogue/Data/Resources.sql", "stubs/SampleCatalogue/Sample.sql" })
+                foreach (string script in new[] { "OfflineCatalogue/Data/Schema.sql", "OfflineCatalogue/Data/Resources.sql", "stubs/SampleCatalogue/Sample.sql" })
                 {
                     using (SqliteCommand command = connection.CreateCommand())
                     {

@@ -3,9 +3,9 @@
 # texts and the sample catalogue (stubs/SampleCatalogue, with its files), and starts it.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build 006_OfflineCatalogue >/dev/null
-out=006_OfflineCatalogue/bin/Debug/net48
+dotnet build OfflineCatalogue >/dev/null
+out=OfflineCatalogue/bin/Debug/net48
 rm -rf "$out/Data"
 cp -r stubs/SampleCatalogue "$out/Data"
-cat 006_OfflineCatalogue/Data/Schema.sql 006_OfflineCatalogue/Data/Resources.sql stubs/SampleCatalogue/Sample.sql | sqlite3 "$out/Data/Catalogue.db"
+cat OfflineCatalogue/Data/Schema.sql OfflineCatalogue/Data/Resources.sql stubs/SampleCatalogue/Sample.sql | sqlite3 "$out/Data/Catalogue.db"
 exec mono "$out/OfflineCatalogue.exe"
