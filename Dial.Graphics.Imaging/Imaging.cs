@@ -135,15 +135,15 @@ namespace Dial.Graphics.Imaging
 			Drawing.Bitmap newBitmap = new Drawing.Bitmap(newSizeValue.Width, newSizeValue.Height);
 
 			// Sets properties of the drawing surface
-			Drawing.Graphics i2NGraphics = Drawing.Graphics.FromImage(newBitmap);
-			i2NGraphics.InterpolationMode = interpolationMode;
-			i2NGraphics.PixelOffsetMode = pixelOffsetMode;
-			i2NGraphics.SmoothingMode = smoothingMode;
+			Drawing.Graphics newGraphics = Drawing.Graphics.FromImage(newBitmap);
+			newGraphics.InterpolationMode = interpolationMode;
+			newGraphics.PixelOffsetMode = pixelOffsetMode;
+			newGraphics.SmoothingMode = smoothingMode;
 
 			// draw the resized image
-			i2NGraphics.DrawImage(originImage, new Drawing.Rectangle(0, 0, newSizeValue.Width, newSizeValue.Height), new Drawing.Rectangle(0, 0, originImage.Width, originImage.Height), Drawing.GraphicsUnit.Pixel);
+			newGraphics.DrawImage(originImage, new Drawing.Rectangle(0, 0, newSizeValue.Width, newSizeValue.Height), new Drawing.Rectangle(0, 0, originImage.Width, originImage.Height), Drawing.GraphicsUnit.Pixel);
 
-			i2NGraphics.Dispose();
+			newGraphics.Dispose();
 
 			return newBitmap;
 		}
@@ -441,7 +441,7 @@ namespace Dial.Graphics.Imaging
 			Drawing.PointF textCenter = new Drawing.PointF();
 
 			float usedAngle = 0f;
-			float diameter = 0f;
+			float radius = 0f;
 
 			// The text is rotated about textCenter. For 90 degrees the pivot is half the text
 			// height in from (x,y), and for 270 degrees it is half the width. For 180 degrees it
@@ -450,9 +450,9 @@ namespace Dial.Graphics.Imaging
 			switch (rotation) {
 				case TextRotation.Rotation90:
 					usedAngle = 90f;
-					diameter = textArea.Height / 2;
-					textCenter.X = textArea.X + diameter;
-					textCenter.Y = textArea.Y + diameter;
+					radius = textArea.Height / 2;
+					textCenter.X = textArea.X + radius;
+					textCenter.Y = textArea.Y + radius;
 					break;
 				case TextRotation.Rotation180:
 					usedAngle = 180f;
@@ -461,9 +461,9 @@ namespace Dial.Graphics.Imaging
 					break;
 				case TextRotation.Rotation270:
 					usedAngle = 270f;
-					diameter = textArea.Width / 2;
-					textCenter.X = textArea.X + diameter;
-					textCenter.Y = textArea.Y + diameter;
+					radius = textArea.Width / 2;
+					textCenter.X = textArea.X + radius;
+					textCenter.Y = textArea.Y + radius;
 					break;
 			}
 			Drawing.Drawing2D.Matrix rotMatrix = new Drawing.Drawing2D.Matrix();

@@ -85,7 +85,7 @@ namespace Dial.Windows.Controls
         /// Ermittelt den Index der Sprachauswahl, der zur LCID der angegebenen Kultur passt (-1, falls keiner passt)
         /// </summary>
         /// <param name="cultureInfo">Die Kultur, deren Index gesucht wird</param>
-        private int SetLanguageSelectorIndex(CultureInfo cultureInfo)
+        private int GetLanguageSelectorIndex(CultureInfo cultureInfo)
         {
 
             ComboBox.ObjectCollection items = LanguageSelector.Items;
@@ -116,7 +116,7 @@ namespace Dial.Windows.Controls
         {
             // Matching is by LCID only; the CultureInfo constructor throws for an identifier the
             // system does not know.
-            LanguageSelector.SelectedIndex = SetLanguageSelectorIndex(new CultureInfo(lcid));
+            LanguageSelector.SelectedIndex = GetLanguageSelectorIndex(new CultureInfo(lcid));
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Dial.Windows.Controls
         /// subculture code, a dash, and an ISO 3166 country/region code</param>
         public void SelectItem(string name)
         {
-            LanguageSelector.SelectedIndex = SetLanguageSelectorIndex(new CultureInfo(name));
+            LanguageSelector.SelectedIndex = GetLanguageSelectorIndex(new CultureInfo(name));
         }
 
         /// <summary>

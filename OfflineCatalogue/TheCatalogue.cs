@@ -115,7 +115,7 @@ namespace OfflineCatalogue
             }
 
             ProductData = new ProductDataAccess(database, password);
-            QuickSearchTable = ProductData.GetQuickseachTable();
+            QuickSearchTable = ProductData.GetQuickSearchTable();
             ExtendedSearchTable = ProductData.GetExtendedSearchTable();
         }
 

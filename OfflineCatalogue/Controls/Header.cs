@@ -67,10 +67,10 @@ namespace OfflineCatalogue.Controls{
             Rectangle link = new Rectangle(630, 15, 240, 100);
             // The area is given in fixed pixels: x from 630 to 870, y from 15 to 115.
             ClickArea clickArea = new ClickArea(pictureBoxHeader, link);
-            clickArea.Click += CA_Click;
+            clickArea.Click += clickArea_Click;
         }
 
-        void CA_Click(object sender, EventArgs e)
+        void clickArea_Click(object sender, EventArgs e)
         {
             TheCatalogue.ExecuteLink(TheCatalogue.Translations.UrlZenlevex);
         }

@@ -124,7 +124,7 @@ namespace OfflineCatalogue.DBAccess {
 		/// <summary>
 		/// Returns every product text in the current language, with no hierarchy filter.
 		/// </summary>
-		internal System.Data.DataTable GetQuickseachTable() {
+		internal System.Data.DataTable GetQuickSearchTable() {
 			string sql = @"SELECT ArticleID, ArticleNo, ArticleName, Description FROM ProductText WHERE LangID = [LangID:]";
 			Dial.Data.OleDatabases.OleDatabaseCommandParameter paramLangId = new Dial.Data.OleDatabases.OleDatabaseCommandParameter("LangID:", System.Data.OleDb.OleDbType.Integer, TheCatalogue.DatabaseLanguageId);
 
