@@ -12,7 +12,7 @@ namespace Dial.Data.OleDatabases
     {
         public IEnumerator GetEnumerator()
         {
-            return (IEnumerator)m_ParameterCollection.GetEnumerator();
+            return m_ParameterCollection.GetEnumerator();
         }
 
         public OleDatabaseCommandParameter this[int i]

@@ -19,8 +19,6 @@ namespace Dial.Graphics.Imaging
 			fileStream.Read(imageBytes, 0, imageBytes.Length);
 			fileStream.Close();
 			fileStream.Dispose();
-			fileStream = null;
-			fileInfo = null;
 			
 			return ByteToImage(imageBytes);
 		}
@@ -108,7 +106,7 @@ namespace Dial.Graphics.Imaging
 		{
 			// Float division does not throw when originValue is 0. It yields Infinity or NaN,
 			// which then fails when the Bitmap is created.
-			return ((float)destinationValue / (float)originValue);
+			return (float)destinationValue / originValue;
 		}
 		
 		/// <summary>

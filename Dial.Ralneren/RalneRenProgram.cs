@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -135,7 +134,7 @@ namespace Dial.Ralneren
             // check used by IsRunning.
             bool isRunning = Process.GetProcessesByName("RalneRen_x86").Any();
             isRunning |= Process.GetProcessesByName("RalneRen_x64").Any();
-            return isRunning |= Process.GetProcessesByName("RalneRen").Any();
+            return isRunning | Process.GetProcessesByName("RalneRen").Any();
         }
     }
 }

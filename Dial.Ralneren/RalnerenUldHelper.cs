@@ -20,7 +20,7 @@ namespace Dial.Ralneren
 
             public Image GetPictureFromIPicture(IPicture picture)
             {
-                return AxHost.GetPictureFromIPicture((object)picture);
+                return AxHost.GetPictureFromIPicture(picture);
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace Dial.Windows.Controls
@@ -75,8 +74,6 @@ namespace Dial.Windows.Controls
             // Starts at 1 because the designer's pictureBox0 already shows item 0.
             for (int i = 1; i < m_LanguageSelectorImageItems.Count; ++i)
             {
-                CultureInfo cultureInfo = m_LanguageSelectorImageItems[i].ItemValue;
-
                 // Neue PictureBox erzeugen
                 PictureBox pictureBox = new PictureBox();
 

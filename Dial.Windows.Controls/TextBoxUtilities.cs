@@ -14,7 +14,6 @@ namespace Dial.Windows.Controls
         {
             int linecount = 0;
             string matchboxtext = "";
-            SizeF spacewidth = TextRenderer.MeasureText(" ", textBox.Font);
             string[] words = null;
             int j;
             SizeF textsize;

@@ -113,7 +113,7 @@ namespace OfflineCatalogue.Controls{
             // Copied to a local so that a handler removed between the check and the call cannot
             // cause a null invocation.
             var sectionChanged = SectionChanged;
-            if ((sectionChanged != null))
+            if (sectionChanged != null)
             {
                 sectionChanged(this, new System.EventArgs());
             }

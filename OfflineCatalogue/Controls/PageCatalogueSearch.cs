@@ -443,7 +443,6 @@ namespace OfflineCatalogue.Controls
         {
           var photometry = new Dial.Photometry.Photometry(ldcFile);
           pictureBoxLdc.Image = photometry.GetPictureAsBitmap(Dial.Ralneren.UnifiedLuminaireData.PictureFormat.Isolux, pictureBoxLdc.Size.Width + 2);
-          photometry = null;
         }
         else
         {
@@ -874,7 +873,7 @@ namespace OfflineCatalogue.Controls
             System.Collections.Generic.List<ListItem> list = (System.Collections.Generic.List<ListItem>)dgvHierarchy.DataSource;
             for (int i = 0; i < list.Count; i++)
             {
-              if ((list[i] is HierarchyProduct) && (product.Equals((HierarchyProduct)list[i])))
+              if ((list[i] is HierarchyProduct) && (product.Equals(list[i])))
               {
                 dgvHierarchy.ActivateCell(i, 0); // setting current cell throws CellEnter event (RefreshControls() gets called)
                 selectedProductFound = true;

@@ -110,7 +110,7 @@ namespace OfflineCatalogue.Controls{
                 l.Tag = item;
 
                 this.Controls.Add(l);
-                if ((firstItem == null)) {
+                if (firstItem == null) {
                     firstItem = l;
                 }
                 // Rows are 25 pixels high with a 1-pixel gap, so the tops are 0, 26, 52 and so on.
@@ -119,7 +119,7 @@ namespace OfflineCatalogue.Controls{
                 top += this.m_ItemHeight + this.m_VerticalSpace;
             }
 
-            if ((firstItem != null)) {
+            if (firstItem != null) {
                 // Selects the first group and raises ItemClick during Load. With an empty table
                 // nothing is selected and SelectedItem stays null.
                 this.ItemClicked(firstItem, new System.EventArgs());
@@ -183,7 +183,7 @@ namespace OfflineCatalogue.Controls{
         protected virtual void OnItemClick(EventArgs e)
         {
             var itemClick = ItemClick;
-            if ((itemClick != null))
+            if (itemClick != null)
             {
                 itemClick(this, e);
             }

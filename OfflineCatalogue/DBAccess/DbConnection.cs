@@ -103,7 +103,6 @@ namespace OfflineCatalogue.DBAccess
             {
                 ws.Hide();
                 ws.Dispose();
-                ws = null;
             }
 
             return table;
