@@ -273,12 +273,12 @@ namespace OfflineCatalogue.Controls
             labelVersion.Location = new Point(this.Width - labelVersion.Width - TheCatalogue.Measurements.BorderSpace, TheCatalogue.Measurements.VerticalSpace - labelVersion.Height);
 
             labelSendToRalneren.Location = new Point(textBoxDescription.Right - labelSendToRalneren.Width, textBoxDescription.Bottom + TheCatalogue.Measurements.LabelSpace);
-            // The three link labels stack upward from the bottom of the diagram, 5 pixels apart:
+            // The three link labels stack upward from the bottom of the diagram, LabelSpace apart:
             // product link, then data sheet, then mounting instructions.
             labelProductLink.Location = new Point(searchContainer.Left, pictureBoxLdc.Bottom - labelProductLink.Height);
-            labelDataSheet.Location = new Point(labelProductLink.Left, labelProductLink.Top - labelDataSheet.Height - 5);
-            labelMountingInformation.Location = new Point(labelProductLink.Left, labelDataSheet.Top - labelMountingInformation.Height - 5);
-            labelResetSearch.Location = new Point(searchContainer.Left, searchContainer.Bottom + 5);
+            labelDataSheet.Location = new Point(labelProductLink.Left, labelProductLink.Top - labelDataSheet.Height - TheCatalogue.Measurements.LabelSpace);
+            labelMountingInformation.Location = new Point(labelProductLink.Left, labelDataSheet.Top - labelMountingInformation.Height - TheCatalogue.Measurements.LabelSpace);
+            labelResetSearch.Location = new Point(searchContainer.Left, searchContainer.Bottom + TheCatalogue.Measurements.LabelSpace);
         }
 
         /// <summary>
